@@ -1,0 +1,7 @@
+namespace BusinessModel.BackgroundTasks
+{
+    public class AdSyncTaskParameter : SyncTaskParameter
+    {
+        public string WebsiteAddress { get; set; }
+    }
+}

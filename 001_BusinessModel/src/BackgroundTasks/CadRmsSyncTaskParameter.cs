@@ -1,0 +1,7 @@
+namespace BusinessModel.BackgroundTasks
+{
+    public class CadRmsSyncTaskParameter : SyncTaskParameter
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace BusinessModel.BackgroundTasks
+{
+    public class SyncTaskParameter : BackgroundTaskParameter
+    {
+        public string FileName { get; set; }
+    }
+}

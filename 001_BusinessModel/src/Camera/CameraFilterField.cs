@@ -1,0 +1,14 @@
+namespace BusinessModel.Camera
+{
+    public enum CameraFilterField
+    {
+        OwnerId,
+        SerialNo,
+        LastDownload,
+        LocationUserId,
+        Supervisor,
+        CurrentUserId,
+        Status,
+        CameraId,
+    }
+}

@@ -1,0 +1,11 @@
+namespace BusinessModel.Camera
+{
+    public enum CameraSortingField
+    {
+        SerialNumber,
+        UserName,
+        LastDownload,
+        Status,
+        Unit,
+    }
+}

@@ -1,0 +1,10 @@
+namespace BusinessModel.Cases
+{
+    public enum CaseSortingField
+    {
+        IncidentData,
+        CreateData,
+        CaseNumber,
+        UserName,
+    }
+}

@@ -1,0 +1,8 @@
+namespace BusinessModel.Categories
+{
+    public enum CategoryFilterField
+    {
+        CurrentUserId,
+        Name,
+    }
+}

@@ -1,0 +1,8 @@
+namespace BusinessModel.Group
+{
+    public enum GroupFilterField
+    {
+        GroupIds,
+        GroupName,
+    }
+}

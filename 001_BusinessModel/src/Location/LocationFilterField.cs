@@ -1,0 +1,9 @@
+namespace BusinessModel.Location
+{
+    public enum LocationFilterField
+    {
+        LocationId,
+        LocationName,
+        UseLocationsOnly,
+    }
+}

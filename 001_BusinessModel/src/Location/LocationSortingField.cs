@@ -1,0 +1,7 @@
+namespace BusinessModel.Location
+{
+    public enum LocationSortingField
+    {
+        Name,
+    }
+}

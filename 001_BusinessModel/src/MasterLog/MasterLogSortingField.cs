@@ -1,0 +1,10 @@
+namespace BusinessModel.MasterLog
+{
+    public enum MasterLogSortingField
+    {
+        UserName,
+        Date,
+        Action,
+        Unit,
+    }
+}

@@ -1,0 +1,22 @@
+using Newtonsoft.Json;
+using Entities.Attributes;
+using Entities;
+using BusinessModel.OrderAssistAPI;
+
+namespace BusinessModel.MultiDock
+{
+    public class MultiDockCommand
+    {
+        public MultiDockCommandType Id { get; set; }
+        /// <summary>
+        /// Read-only and recomputed from Id, so it always matches Id.
+        /// </summary>
+        public string Name
+        {
+            get
+            {
+                return this.Id.ToString();
+            }
+        }
+    }
+}

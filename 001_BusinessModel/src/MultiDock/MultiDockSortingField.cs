@@ -1,0 +1,11 @@
+namespace BusinessModel.MultiDock
+{
+    public enum MultiDockSortingField
+    {
+        Status,
+        IPAddress,
+        Hostname,
+        Firmware,
+        Location,
+    }
+}

@@ -1,0 +1,11 @@
+namespace BusinessModel.MultiDock
+{
+    public enum MultiDockUpdateStatus
+    {
+        Unknown,
+
+        Updating,
+
+        NotUpdating,
+    }
+}

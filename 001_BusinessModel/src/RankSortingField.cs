@@ -1,0 +1,9 @@
+namespace BusinessModel
+{
+    public enum RankSortingField
+    {
+        None,
+        RankName,
+        AbbreviatedRankName
+    }
+}

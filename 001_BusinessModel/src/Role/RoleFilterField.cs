@@ -1,0 +1,8 @@
+namespace BusinessModel.Role
+{
+    public enum RoleFilterField
+    {
+        Name,
+        RoleId,
+    }
+}

@@ -1,0 +1,7 @@
+namespace BusinessModel.Role
+{
+    public enum RoleSortingField
+    {
+        Role,
+    }
+}

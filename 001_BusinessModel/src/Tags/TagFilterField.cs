@@ -1,0 +1,8 @@
+namespace BusinessModel.Tags
+{
+    public enum TagFilterField
+    {
+        TagIds,
+        TagName,
+    }
+}

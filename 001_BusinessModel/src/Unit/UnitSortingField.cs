@@ -1,0 +1,9 @@
+namespace BusinessModel.Unit
+{
+    public enum UnitSortingField
+    {
+        Name,
+        Category,
+        Parent,
+    }
+}

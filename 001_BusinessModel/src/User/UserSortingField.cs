@@ -1,0 +1,12 @@
+namespace BusinessModel.User
+{
+    public enum UserSortingField
+    {
+        UserName,
+        CustomUserId,
+        SecurityRole,
+        Unit,
+        Permission,
+        LastLogin
+    } 
+}

@@ -1,0 +1,8 @@
+namespace BusinessModel.Video
+{
+    public enum VideoResolution
+    {
+        HD = 1,
+        SD
+    }
+}

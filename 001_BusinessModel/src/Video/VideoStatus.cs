@@ -1,0 +1,9 @@
+namespace BusinessModel.Video
+{
+    public enum VideoStatus
+    {
+        Ready, 
+        NotReady,
+        Corrupted,
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Entities
+{
+    public class SaveMetadata
+    {
+        public int Id { get; set; }
+        public string Data { get; set; }
+        public DateTime Date { get; set; }
+    }
+}
