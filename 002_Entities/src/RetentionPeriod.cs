@@ -22,8 +22,8 @@ namespace Entities
         public RetentionPeriod(bool neverDelete, DateTime? date)
         {
             this.date = date;
-            state = date.HasValue ? RetentionPeriodState.SetDate :
-                neverDelete ? RetentionPeriodState.SetNever : RetentionPeriodState.NotSet;
+            state = date.HasValue ? RetentionPeriodState.Date :
+                neverDelete ? RetentionPeriodState.NeverDelete : RetentionPeriodState.Off;
         }
 
         public bool Equals(RetentionPeriod other)

@@ -6,5 +6,6 @@ namespace BusinessModel.Cases
         CreateData,
         CaseNumber,
         UserName,
+        CaseId,
     }
 }

@@ -47,7 +47,7 @@ namespace BusinessModel.Common
         }
 
         /// <summary>
-        /// Adds a second filter that only matches docks in the Ready status. Both filters are added
+        /// Adds a second filter that only matches docks in the Green (ready) status. Both filters are added
         /// to the same criteria object, which is returned; a null input gives null.
         /// </summary>
         public static FilterCriteria AddEnqueueUpdateFilter(this FilterCriteria filterCriteria, MultiDockFirmwareStatus firmwareStatus)
@@ -58,7 +58,7 @@ namespace BusinessModel.Common
                 return null;
             }
 
-            return newFilterCriteria.AddFilter(MultiDockFilterField.Status.ToString(), ((int)DockStatus.Ready).ToString());
+            return newFilterCriteria.AddFilter(MultiDockFilterField.Status.ToString(), ((int)MultiDockStatus.Green).ToString());
         }
 
         public static Filter CreateIncludeClipsMasterlogFilter()

@@ -16,9 +16,9 @@ namespace BusinessModel.Files
         /// <summary>
         /// Redaction is marked by file type, not by a separate flag.
         /// </summary>
-        public bool IsRedactVideo => FileType == FileType.REDACT;
+        public bool IsRedactVideo => FileType == FileType.RedactedVideo;
 
         public bool IsDraft { get; set; }
-        public bool IsDeleted => Status == FileStatus.DELETED;
+        public bool IsDeleted => Status == FileStatus.Deleted;
     }
 }

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
-using Entities.Attributes;
 using Entities;
-using BusinessModel.OrderAssistAPI;
 
 namespace BusinessModel.MultiDock
 {

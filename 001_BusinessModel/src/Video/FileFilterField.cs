@@ -37,5 +37,6 @@ namespace BusinessModel.Video
         ParentFileId,
         SkipClips,
         Random,
+        LocationIds,
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VaultAPI.Dto.Dvs;
 
 namespace VaultAPI.Dto.Cases
 {

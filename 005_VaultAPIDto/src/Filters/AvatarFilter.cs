@@ -1,4 +1,3 @@
-using BusinessModel.Filters;
 using Entities;
 
 namespace VaultAPI.Dto.Filters

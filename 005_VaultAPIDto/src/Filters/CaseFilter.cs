@@ -101,7 +101,7 @@ namespace VaultAPI.Dto.Filters
                     {
                         Metadata = new FilterMetadata
                         {
-                            ColumnName = CaseFilterField.CreationDate.ToString()
+                            ColumnName = CaseFilterField.CreationDateRange.ToString()
                         },
                         Value = QueryParametersToDateTimeRange(CreationDateFrom, CreationDateTo)
                     },
@@ -109,7 +109,7 @@ namespace VaultAPI.Dto.Filters
                     {
                         Metadata = new FilterMetadata
                         {
-                            ColumnName = CaseFilterField.IncidentDate.ToString()
+                            ColumnName = CaseFilterField.IncidentDateRange.ToString()
                         },
                         Value = QueryParametersToDateTimeRange(IncidentDateFrom, IncidentDateTo)
                     },
@@ -117,7 +117,7 @@ namespace VaultAPI.Dto.Filters
                     {
                         Metadata = new FilterMetadata
                         {
-                            ColumnName = CaseFilterField.CaseStatusId.ToString()
+                            ColumnName = CaseFilterField.Status.ToString()
                         },
                         Value = QueryParameterToArray(StatusIds)
                     },

@@ -54,7 +54,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.CaseId.ToString()
+                        ColumnName = FileFilterField.CaseIds.ToString()
                     },
                     Value = QueryParameterToArray(CaseIds)
                 },
@@ -62,7 +62,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.UserId.ToString()
+                        ColumnName = FileFilterField.OfficerIds.ToString()
                     },
                     Value = QueryParameterToArray(UserIds)
                 },
@@ -70,7 +70,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.Category.ToString()
+                        ColumnName = FileFilterField.CategoryIds.ToString()
                     },
                     Value = QueryParameterToArray(CategoryIds)
                 },
@@ -100,7 +100,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.FileId.ToString()
+                        ColumnName = FileFilterField.FileIds.ToString()
                     },
                     Value = QueryParameterToArray(FileIds, false)
                 },
@@ -116,7 +116,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.SearchName.ToString()
+                        ColumnName = FileFilterField.FileName.ToString()
                     },
                     Value = new List<string>
                     {
@@ -127,7 +127,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.LocationId.ToString()
+                        ColumnName = FileFilterField.LocationIds.ToString()
                     },
                     Value = QueryParameterToArray(LocationIds)
                 },
@@ -165,7 +165,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.IsFileLockdown.ToString()
+                        ColumnName = FileFilterField.Lockdown.ToString()
                     },
                     Value = new List<string>
                     {
@@ -194,7 +194,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.RecordDate.ToString()
+                        ColumnName = FileFilterField.RecordedDateRange.ToString()
                     },
                     Value = QueryParametersToDateTimeRange(RecordDateFrom, RecordDateTo)
                 });
@@ -206,7 +206,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.UploadDate.ToString()
+                        ColumnName = FileFilterField.UploadDateRange.ToString()
                     },
                     Value = QueryParametersToDateTimeRange(UploadDateFrom, UploadDateTo)
                 });
@@ -249,7 +249,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = FileFilterField.CamerasSerialNumbers.ToString()
+                        ColumnName = FileFilterField.CameraSerialNo.ToString()
                     },
                     Value = QueryParameterToArray(CamerasSerialNumbers, false)
                 });

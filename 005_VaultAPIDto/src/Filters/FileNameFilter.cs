@@ -28,7 +28,7 @@ namespace VaultAPI.Dto.Filters
                         // FileName.
                         Metadata = new FilterMetadata
                         {
-                            ColumnName = FileFilterField.SearchName.ToString()
+                            ColumnName = FileFilterField.FileName.ToString()
                         },
                         Value = new List<string>
                         {

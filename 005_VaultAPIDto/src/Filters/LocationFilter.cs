@@ -22,7 +22,7 @@ namespace VaultAPI.Dto.Filters
                        // A null Location still produces a criterion with a single null value.
                        Metadata = new FilterMetadata
                        {
-                           ColumnName = UserFilterField.Location.ToString()
+                           ColumnName = UserFilterField.LocationName.ToString()
                        },
                        Value = new List<string>()
                        {

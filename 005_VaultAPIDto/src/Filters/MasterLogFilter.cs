@@ -49,7 +49,7 @@ namespace VaultAPI.Dto.Filters
                     // OwnerId is matched against the log user id column.
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = MasterLogFilterField.UserId.ToString()
+                        ColumnName = MasterLogFilterField.OwnerId.ToString()
                     },
                     Value = new List<string> { OwnerId }
                 },
@@ -65,7 +65,7 @@ namespace VaultAPI.Dto.Filters
                 {
                     Metadata = new FilterMetadata
                     {
-                        ColumnName = MasterLogFilterField.Date.ToString()
+                        ColumnName = MasterLogFilterField.Timestamp.ToString()
                     },
                     Value = new List<string>
                     {

@@ -29,7 +29,7 @@ namespace VaultAPI.Dto.Filters
                         // All three criteria are always emitted; Name may carry null.
                         Metadata = new FilterMetadata
                         {
-                            ColumnName = UserFilterField.Name.ToString()
+                            ColumnName = UserFilterField.FullName.ToString()
                         },
                         Value = new List<string>()
                         {
@@ -48,7 +48,7 @@ namespace VaultAPI.Dto.Filters
                     {
                         Metadata = new FilterMetadata
                         {
-                            ColumnName = UserFilterField.Active.ToString()
+                            ColumnName = UserFilterField.ActiveOnly.ToString()
                         },
                         Value = new List<string>()
                         {

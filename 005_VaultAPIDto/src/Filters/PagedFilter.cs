@@ -1,5 +1,4 @@
 using BusinessModel.Common;
-using BusinessModel.Filters;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.Security.Cryptography;
-using BusinessModel.Filters;
 
 namespace VaultAPI.Dto.Filters
 {
