@@ -98,8 +98,8 @@ namespace Dallerex.SyncTools.InstallerUI
             else
             {
                 var appWindow = new Views.MainWindow();
-                ViewModelFactory.Current.SaveWindowHandle(appWindow);
                 appWindow.Show();
+                ViewModelFactory.Current.SaveWindowHandle(appWindow);
             }
 
             // Blocks until InvokeShutdown; Quit then reports the result code stored by
