@@ -14,6 +14,12 @@ namespace VaultAPI.Client
         /// </summary>
         public const string RegExpForUrl = @"https\:\/\/\S*\.\S*\.\S*";
 
+        //Token
+        public const string TokenUrl = "/v1/token";
+        public const string VrtTokenUrl = "/v1/token/vrt";
+        public const string TokenMobileUrl = "/v1/token/mobile";
+        public const string TokenMobile2FactorUrl = "/v1/token/mobile2factor";
+
         //Sync users
         public const string GetSyncUsersUrl = "/v1/adsync/getusers";
         public const string SyncUsersUrl = "/v1/adsync/syncusers";
@@ -109,6 +115,8 @@ namespace VaultAPI.Client
         public const string GetVideoByIdUrl = "/v1/videos/getvideo?videoId={0}";
         public const string GetVideosLightweightUrl = "/v1/videos/getvideos/lightweight";
         public const string GetFilesUrl = "/v1/videos/files";
+        public const string GetFilesPagedUrl = "/v1/videos/files/paged";
+        public const string GetVideoLocationsUrl = "/v1/videos/locations";
         public const string GetFileNamesUrl = "/v1/videos/filenames";
         public const string GetVideoUrl = "/v1/videos/getvideourl?filename={0}";
         public const string UpdateSasUrl = "/v1/videos/updatesas?filename={0}";

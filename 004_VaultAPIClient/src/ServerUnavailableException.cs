@@ -85,6 +85,14 @@ namespace VaultAPI.Client
         public LostInternetConnectionException(string message) : base(message)
         {
         }
+
+        /// <summary>
+        /// Keeps the failed send (an AggregateException) as inner exception; the status polls of
+        /// VaultClient retry on it.
+        /// </summary>
+        public LostInternetConnectionException(string message, Exception inner) : base(message, inner)
+        {
+        }
     }
 
     /// <summary>

@@ -194,7 +194,7 @@ namespace VaultAPI.Client
             catch (Exception ex)
             {
                 DallerexLogger.LogError(ex);
-                return new GetSyncUsersDto { Result = SyncResult.Fail };
+                return new GetSyncUsersDto { Result = SyncResult.Error };
             }
         }
 
@@ -211,7 +211,7 @@ namespace VaultAPI.Client
             catch (Exception ex)
             {
                 DallerexLogger.LogError(ex);
-                return new GetSyncUsersDto { Result = SyncResult.Fail };
+                return new GetSyncUsersDto { Result = SyncResult.Error };
             }
         }
 
@@ -455,7 +455,7 @@ namespace VaultAPI.Client
             catch (Exception ex)
             {
                 DallerexLogger.LogError(ex);
-                return SyncResult.Fail;
+                return SyncResult.Error;
             }
         }
 
@@ -475,7 +475,7 @@ namespace VaultAPI.Client
             catch (Exception ex)
             {
                 DallerexLogger.LogError(ex);
-                return new GetSyncUsersDto { Result = SyncResult.Fail };
+                return new GetSyncUsersDto { Result = SyncResult.Error };
             }
         }
 
@@ -499,7 +499,7 @@ namespace VaultAPI.Client
             catch (Exception ex)
             {
                 DallerexLogger.LogError($"{this}.SyncCadRms", ex);
-                return SyncResult.Fail;
+                return SyncResult.Error;
             }
         }
 
@@ -734,7 +734,7 @@ namespace VaultAPI.Client
             catch (Exception ex)
             {
                 DallerexLogger.LogError($"{this}.CheckForActive", ex);
-                return SyncResult.Fail;
+                return SyncResult.Error;
             }
         }
 
@@ -751,7 +751,7 @@ namespace VaultAPI.Client
             catch (Exception ex)
             {
                 DallerexLogger.LogError($"{this}.CheckForActiveAdSync", ex);
-                return SyncResult.Fail;
+                return SyncResult.Error;
             }
         }
 

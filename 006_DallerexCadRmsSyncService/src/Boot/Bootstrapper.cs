@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Dallerex.CadRmsSync.Service.Services;
 using Dallerex.SyncTools.ObjectContainer;

@@ -26,7 +26,7 @@ namespace Dallerex.CadRmsSync.Service.Services
 
             // The state carries over between lines, which is how a quoted cell that is still open
             // continues onto the next line.
-            var state = CsvState.StartNewNewLine;
+            CsvState state = CsvState.StartNewNewLine;
             using (var reader = new StreamReader(fileName, Encoding))
             {
                 var lineCounter = 0;

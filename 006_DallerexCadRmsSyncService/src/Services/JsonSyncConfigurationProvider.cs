@@ -139,12 +139,12 @@ namespace Dallerex.CadRmsSync.Service.Services
                 AccessToken = string.Empty;
                 AccountName = string.Empty;
                 CategoryFieldName = string.Empty;
-                CategoryWinStrategy = ConflictResolvingCategory.KeepDallerexCategory;
+                CategoryWinStrategy = ConflictResolvingCategory.DallerexWins;
                 EventNumberFieldName = string.Empty;
-                EventNumberWinStrategy = ConflictResolving.KeepDallerexValue;
+                EventNumberWinStrategy = ConflictResolving.DallerexWins;
                 LoginOrIdFieldName = string.Empty;
                 ReportNumberFieldName = string.Empty;
-                ReportNumberWinStrategy = ConflictResolving.KeepDallerexValue;
+                ReportNumberWinStrategy = ConflictResolving.DallerexWins;
                 StartTimeFieldName = string.Empty;
                 StopTimeFieldName = string.Empty;
                 UseIdFieldFlag = false;

@@ -47,16 +47,16 @@ namespace Dallerex.CadRmsSync.Service.Services
                 settings.FieldsMap.LoginOrId = registry.ReadString("LoginOrIdFieldName", "BadgeNumber");
                 settings.FieldsMap.Category = registry.ReadString("CategoryFieldName", "IncidentType");
 
-                var categoriesConflictResolving = registry.ReadInteger("CategoryWinStrategy", (int)ConflictResolvingCategory.KeepDallerexCategory);
+                var categoriesConflictResolving = registry.ReadInteger("CategoryWinStrategy", (int)ConflictResolvingCategory.DallerexWins);
                 // The stored integer is cast without range checks, so an unknown number becomes an
                 // undefined enum value.
                 settings.FieldsMap.CategoryWinStrategy = (ConflictResolvingCategory)categoriesConflictResolving;
                 settings.FieldsMap.ReportNumber = registry.ReadString("ReportNumberFieldName");
-                var reportNumberConflictResolving = registry.ReadInteger("ReportNumberWinStrategy", (int)ConflictResolving.KeepDallerexValue);
+                var reportNumberConflictResolving = registry.ReadInteger("ReportNumberWinStrategy", (int)ConflictResolving.DallerexWins);
                 settings.FieldsMap.ReportNumberWinStrategy = (ConflictResolving)reportNumberConflictResolving;
 
                 settings.FieldsMap.EventNumber = registry.ReadString("EventNumberFieldName");
-                var eventNumberConflictResolving = registry.ReadInteger("EventNumberWinStrategy", (int)ConflictResolving.KeepDallerexValue);
+                var eventNumberConflictResolving = registry.ReadInteger("EventNumberWinStrategy", (int)ConflictResolving.DallerexWins);
                 settings.FieldsMap.EventNumberWinStrategy = (ConflictResolving)eventNumberConflictResolving;
 
                 settings.FieldsMap.UseId = registry.ReadBool("UseIdFieldFlag");

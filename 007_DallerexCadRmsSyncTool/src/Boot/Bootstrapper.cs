@@ -2,7 +2,8 @@ namespace Dallerex.CadRmsSync.Tool.Boot
 {
     using GalaSoft.MvvmLight.Threading;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using Microsoft.Practices.Unity.InterceptionExtension;
 
     using Dallerex.CadRmsSync.Tool.Services;

@@ -358,7 +358,7 @@ namespace Dallerex.CadRmsSync.Tool.ViewModel.Pages
                 // its own message.
                 SyncResult result = client.CheckForActive();
 
-                if (result == SyncResult.UnknownError)
+                if (result == SyncResult.Error)
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                         {
@@ -369,7 +369,7 @@ namespace Dallerex.CadRmsSync.Tool.ViewModel.Pages
                     return;
                 }
 
-                if (result == SyncResult.Inactive)
+                if (result == SyncResult.SyncDisabled)
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                         {
