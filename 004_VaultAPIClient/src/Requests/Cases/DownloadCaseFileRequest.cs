@@ -1,0 +1,27 @@
+using System.Net.Http;
+using BusinessModel.Storage;
+
+namespace VaultAPI.Client.Requests.Cases
+{
+    /// <summary>
+    /// GET Constants.DownloadCaseFileUrl; the answer is read as DownloadLinkModel.
+    /// </summary>
+    public class DownloadCaseFileRequest : ApiRequest<DownloadLinkModel>
+    {
+        public DownloadCaseFileRequest(string serverPath, string fileName, HttpClient client)
+            : base(serverPath, client, HttpMethod.Get, string.Format(Constants.DownloadCaseFileUrl, Escape(fileName)))
+        {
+            this.fileName = fileName;
+        }
+
+        private readonly string fileName;
+
+        protected override object Read(DownloadLinkModel answer)
+        {
+            // FileName is not on the wire; FileUrl is built from it.
+            if (answer != null)
+                answer.FileName = fileName;
+            return answer;
+        }
+    }
+}
