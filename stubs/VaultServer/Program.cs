@@ -4,7 +4,7 @@
 // it hands out, background sync tasks, and a plain in-memory store for every other call.
 //
 // dotnet VaultServer.dll --port 44300 --token <access token> [--categories "A,B"] [--cadrms-active true|false]
-//                        [--restricted-ips 10.0.0.1,127.0.0.1] [--cert-dir <dir>] [--make-cert]
+//                        [--restricted-ips 127.0.0.1] [--cert-dir <dir>] [--make-cert]
 using System.Collections.Concurrent;
 using System.Net;
 using System.Security.Cryptography;
@@ -23,7 +23,8 @@ for (int i = 0; i < args.Length; i++)
 string Opt(string name, string fallback = null) => opts.TryGetValue(name, out var v) ? v : fallback;
 string[] List(string name) => (Opt(name) ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
 
-string certDir = Path.GetFullPath(Opt("cert-dir", Path.Combine(AppContext.BaseDirectory, "cert")));
+// One certificate a machine user (~/.config/VaultServer/cert), so the one Mono trusts stays valid for every build.
+string certDir = Path.GetFullPath(Opt("cert-dir", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VaultServer", "cert")));
 var certificate = Server.LoadOrCreateCertificate(certDir);
 Console.WriteLine($"Certificate: {Path.Combine(certDir, "cert.pem")}");
 if (opts.ContainsKey("make-cert")) return;
