@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
@@ -123,79 +120,6 @@ namespace Dallerex.Tests.Service
             }
             Directory.CreateDirectory(SettingsFolder);
             Registry.LocalMachine.DeleteSubKeyTree(RegistryKeyPath, false);
-        }
-
-        public void Dispose()
-        {
-            try
-            {
-                if (!process.HasExited)
-                {
-                    process.Kill();
-                }
-                process.WaitForExit(10000);
-            }
-            catch (InvalidOperationException)
-            {
-            }
-            process.Dispose();
-        }
-    }
-    /// <summary>
-    /// The cloud API stand-in (stubs/VaultServer, built and its certificate trusted by .ci/run)
-    /// started on a port of this area, with its printed lines kept; killed on Dispose.
-    /// </summary>
-    internal sealed class StandInServer : IDisposable
-    {
-        public const string Token = "service-token";
-        private readonly Process process;
-        private readonly StringBuilder output = new StringBuilder();
-
-        public StandInServer(int port, string options = "", [CallerFilePath] string sourceFile = "")
-        {
-            Url = $"https://127.0.0.1:{port}";
-            const string dll = "stubs/VaultServer/bin/Debug/net10.0/VaultServer.dll";
-            // Searched upwards from the test output folder, then from this source file's folder.
-            var dir = new[] { AppDomain.CurrentDomain.BaseDirectory, Path.GetDirectoryName(sourceFile) }
-                .SelectMany(start => Ancestors(new DirectoryInfo(start)))
-                .FirstOrDefault(d => File.Exists(Path.Combine(d.FullName, dll)));
-            Assert.NotNull(dir);
-
-            var listening = new ManualResetEventSlim();
-            process = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.Combine(dir.FullName, dll)}\" --port {port} --token {Token} {options}")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            });
-            process.OutputDataReceived += (s, e) =>
-            {
-                lock (output) output.AppendLine(e.Data);
-                if (e.Data?.Contains("listening on") == true) listening.Set();
-            };
-            process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
-            if (!listening.Wait(TimeSpan.FromSeconds(30)))
-            {
-                Dispose();
-                throw new InvalidOperationException("The stand-in did not start: " + Output);
-            }
-        }
-
-        public string Url { get; }
-
-        private static IEnumerable<DirectoryInfo> Ancestors(DirectoryInfo dir)
-        {
-            for (; dir != null; dir = dir.Parent)
-            {
-                yield return dir;
-            }
-        }
-
-        public string Output
-        {
-            get { lock (output) return output.ToString(); }
         }
 
         public void Dispose()

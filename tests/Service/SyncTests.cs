@@ -6,6 +6,7 @@ using System.Threading;
 using Dallerex.CadRmsSync.Service;
 using Dallerex.CadRmsSync.Service.Dto;
 using Dallerex.CadRmsSync.Service.Services;
+using Dallerex.Tests.VaultClient;
 using Xunit;
 
 namespace Dallerex.Tests.Service
@@ -67,7 +68,7 @@ namespace Dallerex.Tests.Service
             return current;
         }
 
-        private static string[] Records(StandInServer server)
+        private static string[] Records(VaultServerProcess server)
         {
             return server.Output.Split('\n').Where(l => l.StartsWith("CAD-RMS record:")).Select(l => l.Trim()).ToArray();
         }
@@ -75,10 +76,10 @@ namespace Dallerex.Tests.Service
         [Fact]
         public void SyncNow_OverWcf_SendsMappedUtcRecords_AndUnchangedFileIsNotSentAgain()
         {
-            using (var server = new StandInServer(45330, "--categories Traffic,Arrest"))
+            using (var server = new VaultServerProcess(45330, "--categories Traffic,Arrest"))
             using (new ServiceProcess())
             {
-                Assert.True(ServiceProcess.Call(c => c.SetSyncSettings(Settings(server.Url, StandInServer.Token))));
+                Assert.True(ServiceProcess.Call(c => c.SetSyncSettings(Settings(server.Url, VaultServerProcess.Token))));
 
                 Assert.True(ServiceProcess.Call(c => c.SyncImmediately()));
                 Assert.False(WaitForEnd(() => ServiceProcess.Call(c => c.GetSyncState())).IsError);
@@ -129,18 +130,18 @@ namespace Dallerex.Tests.Service
         [Fact]
         public void Sync_MissingFileRefusedSignInAndDisabledSyncAreErrors()
         {
-            var missing = Settings("https://127.0.0.1:45331", StandInServer.Token);
+            var missing = Settings("https://127.0.0.1:45331", VaultServerProcess.Token);
             missing.FileLocation = csvPath + ".missing";
             Assert.True(RunOnce(missing).IsError);
 
-            using (var server = new StandInServer(45331))
+            using (var server = new VaultServerProcess(45331))
             {
                 Assert.True(RunOnce(Settings(server.Url, "wrong-token")).IsError);
             }
 
-            using (var server = new StandInServer(45332, "--cadrms-active false"))
+            using (var server = new VaultServerProcess(45332, "--cadrms-active false"))
             {
-                Assert.True(RunOnce(Settings(server.Url, StandInServer.Token)).IsError);
+                Assert.True(RunOnce(Settings(server.Url, VaultServerProcess.Token)).IsError);
                 Assert.Empty(Records(server));
             }
         }
@@ -149,7 +150,7 @@ namespace Dallerex.Tests.Service
         public void Schedule_RunsOneIntervalAfterStart_AndZeroIntervalRunsNothing()
         {
             // Nothing listens on the account, so any run that happens ends as an error.
-            var settings = Settings("https://127.0.0.1:45333", StandInServer.Token);
+            var settings = Settings("https://127.0.0.1:45333", VaultServerProcess.Token);
             foreach (var interval in new[] { TimeSpan.Zero, TimeSpan.FromSeconds(1) })
             {
                 settings.SyncTime = interval;
