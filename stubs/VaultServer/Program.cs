@@ -204,7 +204,9 @@ class Server
             ("GET", "/v1/videos/files", (c, b) => All("videos")),
             ("GET", "/v1/videos/files/paged", (c, b) => new { Videos = All("videos"), TotalItemsCount = All("videos").Count }),
             ("GET", "/v1/videos/filenames", (c, b) => All("videos").Select(v => new { FileName = S(v, "StorageFileName"), FileNameId = Id(v, "VideoId") }).ToList()),
-            ("GET", "/v1/videos/locations", (c, b) => All("videos").Select(v => v["VideoLocation"]).Where(l => l != null).ToList()),
+            ("GET", "/v1/videos/locations", (c, b) => All("videos").Select(v => v["VideoLocation"] as JsonObject).Where(l => l != null)
+                .Select(l => new { LocationId = Id(l, "VideoLocationId"), LocationName = string.Join(", ", new[] { "AddressLine1", "AddressLine2", "City", "State", "Country", "ZipCode" }.Select(p => S(l, p)).Where(t => !string.IsNullOrEmpty(t))) })
+                .DistinctBy(l => l.LocationId).ToList()),
             ("GET", "/v1/videos/getvideourl", (c, b) => uploads.ContainsKey(Q(c, "filename") ?? "") ? new { VideoUrl = BaseAddress + UploadPath + "/" + Uri.EscapeDataString(Q(c, "filename")) + "?sig=" + Sign(Q(c, "filename")) } : Results.NotFound()),
             ("POST", "/v1/videos/updatesas", (c, b) => new { FileSas = "?sig=" + Sign(Q(c, "filename")), Result = uploads.ContainsKey(Q(c, "filename")) }),
             ("GET", "/v1/videos/getfilesize", (c, b) => new { Size = uploads.TryGetValue(Q(c, "filename"), out var d) ? d.LongLength : 0L, Result = uploads.ContainsKey(Q(c, "filename")) }),
@@ -217,15 +219,17 @@ class Server
             ("POST", "/v1/videos/commitfrommigrationtool", (c, b) => CommitVideo(b)),
             ("POST", "/v1/videos/queryVideos", (c, b) => All("videos").Where(v => S(v, "CameraSerialNumber") == S(b, "CameraSerialNumber") && S(v, "DigitalSignature") == S(b, "DigitalSignature")).ToList()),
             ("POST", "/v1/videos/generate", (c, b) => Link(Q(c, "filename"), "")),
-            ("GET", "/v1/videos/getthumbnail", (c, b) => Get("thumbnails", "VideoId", Q(c, "VideoId"))),
+            ("GET", "/v1/videos/getthumbnail", (c, b) => ImageOf(All("videos").FirstOrDefault(v => S(v, "VideoId") == Q(c, "VideoId")), "Thumbnail", null)),
 
             // Users
-            ("GET", "/v1/users/getuserpermissions", (c, b) => Get("roles", "UserId", Q(c, "userid"))),
+            // No call of the client carries roles: a stored user gets a plain role named after its synced group.
+            ("GET", "/v1/users/getuserpermissions", (c, b) => All("users").FirstOrDefault(u => S(u, "Id") == Q(c, "userid")) is JsonObject u
+                ? new { RoleName = S(u["UserGroup"], "GroupName") } : Results.NotFound(new { Message = $"UserId {Q(c, "userid")} not found" })),
             ("GET", "/v1/users/getloggeduserinfo", (c, b) => All("users").Where(u => S(u, "Login") == (string)c.Items["login"]).Select(ToUserModel).FirstOrDefault() ?? new { UserName = c.Items["login"] }),
             ("GET", "/v1/users/getusers", (c, b) => All("users").Select(ToUserModel).ToList()),
             ("GET", "/v1/users/getusers/lightweight", (c, b) => All("users").Select(ToUserModel).ToList()),
             ("GET", "/v1/users/getusersandgroups/lightweight", (c, b) => All("users").Select(ToUserModel).Concat(All("usergroups").Select(g => new { UserId = Id(g, "UserGroupId"), UserName = S(g, "GroupName"), IsGroup = true })).ToList()),
-            ("GET", "/v1/users/getavatar", (c, b) => Get("avatars", "UserId", Q(c, "UserId"))),
+            ("GET", "/v1/users/getavatar", (c, b) => ImageOf(All("users").FirstOrDefault(u => S(u, "Id") == Q(c, "UserId")), "Picture", "PictureMimeType")),
             ("POST", "/v1/token/securityquestion", (c, b) => Ok(Add("securityanswers", null, b))),
 
             // Shared videos and files
@@ -296,6 +300,16 @@ class Server
     object SyncUsersSnapshot() => new { Result = 0, Users = All("users"), UserGroups = All("usergroups"), Locations = All("locations") };
 
     object ToUserModel(JsonObject u) => new { UserId = Id(u, "Id"), UserName = S(u, "Name") ?? S(u, "Login"), CustomUserId = S(u, "CustomUserId"), RankName = S(u, "Rank") };
+
+    /// <summary>A stored picture (base64, or a data URI that carries its own type) as the Image the client reads; 404 without one.</summary>
+    static object ImageOf(JsonObject owner, string pictureProp, string mimeTypeProp)
+    {
+        string picture = S(owner, pictureProp);
+        if (string.IsNullOrEmpty(picture)) return Results.NotFound(new { Message = $"No {pictureProp} found" });
+        var dataUri = System.Text.RegularExpressions.Regex.Match(picture, "^data:([^;,]*);base64,(.*)$");
+        return dataUri.Success ? new { Picture = dataUri.Groups[2].Value, MimeType = dataUri.Groups[1].Value }
+            : new { Picture = picture, MimeType = mimeTypeProp == null ? null : S(owner, mimeTypeProp) };
+    }
 
     List<string> Serials(bool assignedOnly) => All("cameras").Where(c => !assignedOnly || Id(c, "OwnerId") != 0).Select(c => S(c, "SerialNo")).ToList();
 

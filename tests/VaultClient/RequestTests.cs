@@ -152,13 +152,16 @@ namespace Dallerex.Tests.VaultClient
         public void Cameras_storage_users_and_multidock()
         {
             var handler = new FakeHandler(200, "{\"SerialNo\":\"SN 1\"}", 200, "{\"StorageUrl\":\"https://s.x.y\"}",
-                200, "{\"UserName\":\"jdoe\"}", 200, "{\"Commands\":[]}");
+                200, "{\"UserName\":\"jdoe\"}", 200, "{\"Commands\":[]}", 200, "{\"Picture\":\"AQID\",\"MimeType\":\"image/png\"}",
+                200, "{\"RoleName\":\"Patrol\"}");
             var http = new HttpClient(handler);
 
             Assert.Equal("SN 1", Sender.SendGetCamerasRequest("SN 1", http).SerialNo);
             Assert.Equal("https://s.x.y", Sender.SendGetStorageRequest(http).StorageUrl);
             Assert.Equal("jdoe", Sender.SendGetLoggedUserInfoRequest(http).UserName);
             Assert.Empty(Sender.SendMultiDockUpdateStatusRequest(new MultiDockDto { MacAddress = "00:11:22:33:44:55" }, http).Commands);
+            Assert.Equal("data:image/png;base64,AQID", Sender.SendGetAvatarRequest(new AvatarFilter { UserId = 1 }, http).GetImageUrl());
+            Assert.Equal("Patrol", Sender.SendGetUserPermissionsRequest(1, http).RoleName);
 
             Assert.Equal("GET /v1/cameras/getcamera?serialNumber=SN%201", handler.Sent(0));
             Assert.Equal("GET /v1/systemstorage/getstorage", handler.Sent(1));
@@ -171,12 +174,16 @@ namespace Dallerex.Tests.VaultClient
         public void Settings_and_videos_read_their_answers()
         {
             var handler = new FakeHandler(200, "{\"Result\":true}", 200, "{\"Size\":1234,\"Result\":true}",
-                200, "{\"ContainerUri\":\"https://s.x.y/c\",\"FileSas\":\"?sig=3\"}");
+                200, "{\"ContainerUri\":\"https://s.x.y/c\",\"FileSas\":\"?sig=3\"}", 200, "[{\"LocationId\":12,\"LocationName\":\"1 Main St\"}]",
+                200, "{\"Picture\":\"BAU=\",\"MimeType\":\"image/jpeg\"}");
             var http = new HttpClient(handler);
 
             Assert.True(Sender.SendPostSettingsRequest(new[] { new Setting { SettingValue = "on" } }, http).Result);
             Assert.Equal(1234L, Sender.SendGetFileSizeRequest("v.mp4", http));
             Assert.Equal("https://s.x.y/c/v%201.mp4?sig=3", Sender.SendDownloadVideoRequest("v 1.mp4", http).FileUrl);
+            var location = Sender.SendGetVideoLocationsRequest(null, http).Single();
+            Assert.Equal(Tuple.Create(12, "1 Main St"), Tuple.Create(location.LocationId, location.LocationName));
+            Assert.Equal(new byte[] { 4, 5 }, Sender.SendGetThumbnailRequest(new ThumbnailFilter { VideoId = 3 }, http).Picture);
 
             Assert.Equal("POST /v1/settings/postsettings", handler.Sent(0));
             Assert.StartsWith("[{", handler.Bodies[0]);

@@ -120,8 +120,9 @@ namespace Dallerex.MvvmWizard.ViewModel
         }
 
         /// <summary>
-        /// Pages raise this with no sender whenever ShouldRunFinalization is set; only the page
-        /// being finalized counts, and only once it has cleared the flag without an error.
+        /// Pages raise this with no sender whenever ShouldRunFinalization is set or IsFinalizationError
+        /// changes, in either order; only the page being finalized counts, and only once it has
+        /// cleared both flags.
         /// </summary>
         private void PageFinalizationDone(object sender, EventArgs e)
         {

@@ -49,7 +49,7 @@ namespace Dallerex.MvvmWizard.ViewModel.Base
                 // Events are raised with null sender and args, so handlers must not rely on
                 // either.
                 OnSomethingChanged?.Invoke(null, null);
-                if (propertyName== "ShouldRunFinalization")
+                if (propertyName== "ShouldRunFinalization" || propertyName == "IsFinalizationError")
                 {
                     OnFinalizationDone?.Invoke(null, null);
                 }
