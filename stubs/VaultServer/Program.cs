@@ -12,6 +12,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 
 var opts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 for (int i = 0; i < args.Length; i++)
@@ -306,9 +307,9 @@ class Server
     {
         string picture = S(owner, pictureProp);
         if (string.IsNullOrEmpty(picture)) return Results.NotFound(new { Message = $"No {pictureProp} found" });
-        var dataUri = System.Text.RegularExpressions.Regex.Match(picture, "^data:([^;,]*);base64,(.*)$");
+        var dataUri = Regex.Match(picture, "^data:([^;,]*);base64,(.*)$");
         return dataUri.Success ? new { Picture = dataUri.Groups[2].Value, MimeType = dataUri.Groups[1].Value }
-            : new { Picture = picture, MimeType = mimeTypeProp == null ? null : S(owner, mimeTypeProp) };
+            : new { Picture = picture, MimeType = S(owner, mimeTypeProp) };
     }
 
     List<string> Serials(bool assignedOnly) => All("cameras").Where(c => !assignedOnly || Id(c, "OwnerId") != 0).Select(c => S(c, "SerialNo")).ToList();
