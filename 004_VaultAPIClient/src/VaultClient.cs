@@ -73,8 +73,8 @@ namespace VaultAPI.Client
         /// <exception cref="IPRestrictedException"></exception>
         private void ValidateIP()
         {
-            // The client made here is never disposed.
-            requestSender.SendValidateIPRequest(CreateUnauthorizedClient());
+            using (HttpClient newClient = CreateUnauthorizedClient())
+                requestSender.SendValidateIPRequest(newClient);
         }
 
         /// <summary>
@@ -108,7 +108,16 @@ namespace VaultAPI.Client
             // header.
             if (refresh || !string.IsNullOrWhiteSpace(accessToken))
             {
-                RefreshToken(refresh);
+                try
+                {
+                    RefreshToken(refresh);
+                }
+                catch
+                {
+                    // A failed sign-in leaves nobody to dispose the new client.
+                    authorizedClient.Dispose();
+                    throw;
+                }
                 authorizedClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", accessToken);
             }
 
@@ -446,9 +455,9 @@ namespace VaultAPI.Client
             {
                 using (HttpClientWrapper client = CreateAuthorizedClient())
                 {
-                    // Applied before the first request. HttpClient rejects timeout changes after
-                    // it has sent a request, and this is a fresh client.
-                    client.HttpClient.Timeout = TimeSpan.FromSeconds(requestTimeout);
+                    // Applied before the first request, as HttpClient rejects timeout changes after
+                    // it has sent one; an injected client keeps its own timeout.
+                    if (defaultClient == null) client.HttpClient.Timeout = TimeSpan.FromSeconds(requestTimeout);
                     return requestSender.SendSyncUsersRequest(users, client.HttpClient);
                 }
             }
@@ -468,7 +477,7 @@ namespace VaultAPI.Client
             {
                 using (HttpClientWrapper client = CreateAuthorizedClient())
                 {
-                    client.HttpClient.Timeout = TimeSpan.FromSeconds(requestTimeout);
+                    if (defaultClient == null) client.HttpClient.Timeout = TimeSpan.FromSeconds(requestTimeout);
                     return requestSender.SendImportUsersRequest(users, client.HttpClient);
                 }
             }
@@ -490,9 +499,9 @@ namespace VaultAPI.Client
             {
                 using (HttpClientWrapper client = CreateAuthorizedClient())
                 {
-                    // Fixed 75-minute timeout, set regardless of RequestTimeout. With an injected
-                    // shared client, setting this after use would throw.
-                    client.HttpClient.Timeout = TimeSpan.FromMinutes(75);
+                    // Fixed 75-minute timeout, set regardless of RequestTimeout. An injected shared
+                    // client keeps its own, as setting this after use would throw.
+                    if (defaultClient == null) client.HttpClient.Timeout = TimeSpan.FromMinutes(75);
                     return requestSender.SendSyncCadRmsRequest(dto, client.HttpClient);
                 }
             }

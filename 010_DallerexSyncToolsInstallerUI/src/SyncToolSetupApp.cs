@@ -24,8 +24,8 @@ namespace Dallerex.SyncTools.InstallerUI
         {
             Engine.Log(LogLevel.Standard, string.Format("Installer is launched with {0} action", Command.Action));
 
-            // Uninstall runs with no window: detect, plan and apply back to back, then quit with
-            // 0.
+            // Uninstall runs with no window: detect, plan and apply one after another, then quit
+            // with the result.
             if (Command.Action == LaunchAction.Uninstall)
             {
                 UninstallApplication();
@@ -120,12 +120,13 @@ namespace Dallerex.SyncTools.InstallerUI
 
         private void UninstallApplication()
         {
+            // Each step starts when the one before it completes: a failed detect or plan quits with
+            // its status, and the apply's status is the exit code.
+            DetectComplete += (sender, e) => { if (e.Status < 0) Engine.Quit(e.Status); else Engine.Plan(LaunchAction.Uninstall); };
+            PlanComplete += (sender, e) => { if (e.Status < 0) Engine.Quit(e.Status); else Engine.Apply(IntPtr.Zero); };
+            ApplyComplete += (sender, e) => Engine.Quit(e.Status);
+
             Engine.Detect();
-
-            Engine.Plan(LaunchAction.Uninstall);
-            Engine.Apply(IntPtr.Zero);
-
-            Engine.Quit(0);
         }
 
         private void ShowAnotherInstanceIsAlreadyRunningMessage()

@@ -7,7 +7,7 @@ namespace Dallerex.SyncTools.Helpers
             string updatedName = accountName.Trim().ToLowerInvariant();
             if (updatedName.StartsWith("http://"))
             {
-                return updatedName.Replace("http://", "https://");
+                return "https://" + updatedName.Substring("http://".Length);
             }
 
             return updatedName;

@@ -11,6 +11,7 @@ namespace Dallerex.SyncTools.Helpers
             MD5CryptoServiceProvider md5Obj = new MD5CryptoServiceProvider();
             // Compute the hash of the buffer.
             byte[] hash = md5Obj.ComputeHash(buf);
+            md5Obj.Dispose();
 
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < hash.Length; i++)

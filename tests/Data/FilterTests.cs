@@ -16,6 +16,7 @@ namespace Dallerex.Tests.Data
 
             Assert.Equal("?Name=Smith&ActiveOnly=True&PageNumber=2&PageSize=5", filter.ToQueryParameters());
             Assert.Equal("?UserId=3", new AvatarFilter { UserId = 3 }.ToQueryParameters());
+            Assert.Contains("FileName=a%26b%3Dc%2Bd%23e", new FileFilter { FileName = "a&b=c+d#e" }.ToQueryParameters());
         }
 
         [Fact]

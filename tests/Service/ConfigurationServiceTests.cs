@@ -61,6 +61,9 @@ namespace Dallerex.Tests.Service
         [Fact]
         public void FirstStart_MovesRegistrySettingsIntoJsonFile()
         {
+            // Nor is there a settings folder yet.
+            Directory.Delete(ServiceProcess.SettingsFolder, true);
+
             using (var key = Registry.LocalMachine.CreateSubKey(ServiceProcess.RegistryKeyPath))
             {
                 key.SetValue("AccountName", "agency", RegistryValueKind.String);

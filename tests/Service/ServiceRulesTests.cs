@@ -9,13 +9,13 @@ namespace Dallerex.Tests.Service
 {
     public class ServiceRulesTests
     {
-        private static System.Data.DataTable Parse(string content, bool headerOnly = false)
+        private static System.Data.DataTable Parse(string content, bool headerOnly = false, bool columnsInFirstRow = true)
         {
             var path = Path.GetTempFileName();
             try
             {
                 File.WriteAllText(path, content);
-                return new CsvParsingService().Parse(path, true, headerOnly);
+                return new CsvParsingService().Parse(path, columnsInFirstRow, headerOnly);
             }
             finally
             {
@@ -37,7 +37,7 @@ namespace Dallerex.Tests.Service
         }
 
         [Fact]
-        public void Csv_HeaderOnlyAndRowLongerThanHeader()
+        public void Csv_HeaderOnlyRowLongerThanHeaderAndNoHeader()
         {
             var header = Parse("A,B\r\n1,2\r\n", headerOnly: true);
             Assert.Equal(2, header.Columns.Count);
@@ -45,6 +45,10 @@ namespace Dallerex.Tests.Service
 
             Assert.Empty(Parse("A,B\r\n").Rows);
             Assert.ThrowsAny<Exception>(() => Parse("A,B\r\n1,2,3\r\n"));
+
+            var noHeader = Parse("A,B\r\n1,2,3\r\n", columnsInFirstRow: false);
+            Assert.Equal(2, noHeader.Rows.Count);
+            Assert.Equal("3", noHeader.Rows[1]["Column3"]);
         }
 
         [Fact]

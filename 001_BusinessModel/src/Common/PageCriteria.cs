@@ -72,12 +72,12 @@ namespace BusinessModel.Common
             {
                 // The page lies wholly in the second list, so its offset is shifted back by the
                 // first count. For example, page 4 with 25 first items starts at item 30 overall,
-                // which is item 5 of the second list.
+                // which is item 5 of the second list. A page past the end of both lists is empty.
                 if (firstPageSize == 0)
                 {
                     secondStartItem = num - firstItemCount;
                     secondPageSize = secondStartItem + PageSize > secondItemCount
-                        ? secondItemCount - secondStartItem
+                        ? System.Math.Max(0, secondItemCount - secondStartItem)
                         : PageSize;
                     return;
                 }

@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using System.Text;
 
@@ -10,8 +11,8 @@ namespace VaultAPI.Dto.Filters
     public class BaseFilter
     {
         /// <summary>
-        /// Produces "?A=1&amp;B=x" from every non-null property in reflection order; values are not
-        /// URL-encoded, so names containing '&amp;' or '=' would split parameters.
+        /// Produces "?A=1&amp;B=x" from every non-null property in reflection order; values are
+        /// URL-encoded, so a '&amp;' or '=' in a name stays part of its value.
         /// </summary>
         public string ToQueryParameters()
         {
@@ -27,7 +28,7 @@ namespace VaultAPI.Dto.Filters
                     // The first parameter opens with '?', later ones are joined with '&'; with no
                     // non-null property the result is empty.
                     strBuilder.Append(strBuilder.Length > 0 ? "&" : "?");
-                    strBuilder.AppendFormat("{0}={1}", propertyInfo.Name, propertyInfo.GetValue(this));
+                    strBuilder.AppendFormat("{0}={1}", propertyInfo.Name, Uri.EscapeDataString(value.ToString()));
                 }
             }
 

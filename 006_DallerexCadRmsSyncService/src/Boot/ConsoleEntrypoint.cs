@@ -29,14 +29,18 @@ namespace Dallerex.CadRmsSync.Service.Boot
                 // would end the process.
                 Monitor.Wait(thisLocker);
             }
+
+            // Stops the WCF host and the sync client before the process ends.
+            serviceEntrypoint.Dispose();
         }
 
         /// <summary>
         /// Pulses the waiting main thread and detaches itself, so a second Ctrl+C does not pulse
-        /// again.
+        /// again. The process is kept alive for Main to stop the service.
         /// </summary>
         private static void ConsoleCancelKeyPress(object sender, ConsoleCancelEventArgs e)
         {
+            e.Cancel = true;
             lock (thisLocker)
             {
                 Monitor.Pulse(thisLocker);

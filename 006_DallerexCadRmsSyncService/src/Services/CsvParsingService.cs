@@ -22,7 +22,7 @@ namespace Dallerex.CadRmsSync.Service.Services
 
         public DataTable Parse(string fileName, bool columnsInFirstRow = true, bool headerOnly = false)
         {
-            var engine = new ParserEngine();
+            var engine = new ParserEngine { ColumnsInFirstRow = columnsInFirstRow };
 
             // The state carries over between lines, which is how a quoted cell that is still open
             // continues onto the next line.
@@ -55,8 +55,8 @@ namespace Dallerex.CadRmsSync.Service.Services
                     }
 
                     // When columnsInFirstRow is set, the first line becomes the column names
-                    // instead of a data row. If it is false, no columns are ever built, and AddRow
-                    // writes into a table with no columns.
+                    // instead of a data row. If it is false, AddRow adds unnamed columns (Column1,
+                    // Column2, ...) as the rows need them.
                     if (columnsInFirstRow && lineCounter == 0)
                         state = state.EndOfLine(engine, true);
                     else
@@ -264,6 +264,8 @@ namespace Dallerex.CadRmsSync.Service.Services
             private IList<string> currentRow = new List<string>();
             private readonly DataTable dataTable = new DataTable();
 
+            public bool ColumnsInFirstRow { get; set; }
+
             public void AppendChar(char ch)
             {
                 currentCell.Append(ch);
@@ -276,11 +278,15 @@ namespace Dallerex.CadRmsSync.Service.Services
             }
 
             /// <summary>
-            /// Cells are assigned by position. A row with more cells than there are columns throws
-            /// from the DataRow indexer; a row with fewer leaves the remaining columns null.
+            /// Cells are assigned by position. Under a heading line, a row with more cells than there
+            /// are columns throws from the DataRow indexer; a row with fewer leaves the remaining
+            /// columns null.
             /// </summary>
             public void AddRow()
             {
+                while (!ColumnsInFirstRow && dataTable.Columns.Count < currentRow.Count)
+                    dataTable.Columns.Add(null, typeof(string));
+
                 var row = dataTable.NewRow();
                 for (var i = 0; i < currentRow.Count; i++)
                 {

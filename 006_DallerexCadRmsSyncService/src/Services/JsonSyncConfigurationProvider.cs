@@ -45,7 +45,8 @@ namespace Dallerex.CadRmsSync.Service.Services
         {
             var json = JsonConvert.SerializeObject(settings);
             // The whole file is rewritten. WriteSettings does not carry over PreviousFileHash, so
-            // saving settings clears the stored hash.
+            // saving settings clears the stored hash. The folder is made on the first write.
+            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
             File.WriteAllText(FilePath, json);
         }
 
@@ -54,7 +55,14 @@ namespace Dallerex.CadRmsSync.Service.Services
             SerializeToFile(new JsonSettingsDto(settings));
         }
 
-        private bool RegistryExists => Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyPath) != null;
+        private bool RegistryExists
+        {
+            get
+            {
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(KeyPath))
+                    return key != null;
+            }
+        }
 
         public CadRmsSyncSettings ReadSettings()
         {
@@ -74,8 +82,8 @@ namespace Dallerex.CadRmsSync.Service.Services
                 DallerexLogger.LogError(e);
             }
 
-            // Any failure, including a missing folder or a corrupt file, falls back to the
-            // built-in defaults rather than throwing.
+            // Any failure, such as a corrupt file or a folder that can't be made, falls back to
+            // the built-in defaults rather than throwing.
             return new JsonSettingsDto().ToCadRmsSyncSettings();
         }
 

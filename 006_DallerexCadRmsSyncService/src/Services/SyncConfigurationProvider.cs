@@ -85,8 +85,7 @@ namespace Dallerex.CadRmsSync.Service.Services
         {
             try
             {
-                // The helper logs and swallows its own write errors, so this returns true even
-                // when individual writes fail.
+                // The helper throws its write errors on, so a failed write returns false.
                 registry.WriteString("AccountName", settings.AccountName);
                 registry.WriteString("AccessToken", CryptographicHelper.EncryptString(settings.AccessToken));
                 registry.WriteString("TimeZoneId", settings.TimeZoneId);

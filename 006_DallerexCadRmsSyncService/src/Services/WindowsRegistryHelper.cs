@@ -5,8 +5,8 @@ using Dallerex.Logger.Helpers;
 namespace Dallerex.CadRmsSync.Service.Services
 {
     /// <summary>
-    /// Every call opens HKLM\KeyPath afresh, and errors are logged rather than thrown, so callers
-    /// see the default values instead.
+    /// Every call opens HKLM\KeyPath afresh. Read errors are logged rather than thrown, so callers
+    /// see the default values instead; write errors are logged and thrown on to the caller.
     /// </summary>
     public class WindowsRegistryHelper
     {
@@ -22,8 +22,8 @@ namespace Dallerex.CadRmsSync.Service.Services
             var result = defaultValue;
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath);
-                if (key != null) result = key.GetValue(paramName) as string ?? defaultValue;
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath))
+                    if (key != null) result = key.GetValue(paramName) as string ?? defaultValue;
             }
             catch (Exception e)
             {
@@ -38,10 +38,10 @@ namespace Dallerex.CadRmsSync.Service.Services
             var result = defaultValue;
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath);
-                // A value stored as anything other than a DWORD, for example a string "5", yields
-                // the default.
-                if (key != null) result = key.GetValue(paramName) as int? ?? defaultValue;
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath))
+                    // A value stored as anything other than a DWORD, for example a string "5",
+                    // yields the default.
+                    if (key != null) result = key.GetValue(paramName) as int? ?? defaultValue;
             }
             catch (Exception e)
             {
@@ -75,15 +75,15 @@ namespace Dallerex.CadRmsSync.Service.Services
         {
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath, true);
                 // The key is created on first write, which requires administrative rights on HKLM.
-                if (key == null)
-                    key = Registry.LocalMachine.CreateSubKey(KeyPath);
-                key?.SetValue(paramName, paramValue, RegistryValueKind.String);
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath, true)
+                                 ?? Registry.LocalMachine.CreateSubKey(KeyPath))
+                    key?.SetValue(paramName, paramValue, RegistryValueKind.String);
             }
             catch (Exception e)
             {
                 DallerexLogger.LogError(e);
+                throw;
             }
         }
 
@@ -91,14 +91,14 @@ namespace Dallerex.CadRmsSync.Service.Services
         {
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath, true);
-                if (key == null)
-                    key = Registry.LocalMachine.CreateSubKey(KeyPath);
-                key?.SetValue(paramName, paramValue, RegistryValueKind.DWord);
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath, true)
+                                 ?? Registry.LocalMachine.CreateSubKey(KeyPath))
+                    key?.SetValue(paramName, paramValue, RegistryValueKind.DWord);
             }
             catch (Exception e)
             {
                 DallerexLogger.LogError(e);
+                throw;
             }
         }
 
@@ -106,14 +106,14 @@ namespace Dallerex.CadRmsSync.Service.Services
         {
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath, true);
-                if (key == null)
-                    key = Registry.LocalMachine.CreateSubKey(KeyPath);
-                key?.SetValue(paramName, $"{paramValue}", RegistryValueKind.String);
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath, true)
+                                 ?? Registry.LocalMachine.CreateSubKey(KeyPath))
+                    key?.SetValue(paramName, $"{paramValue}", RegistryValueKind.String);
             }
             catch (Exception e)
             {
                 DallerexLogger.LogError(e);
+                throw;
             }
         }
     }

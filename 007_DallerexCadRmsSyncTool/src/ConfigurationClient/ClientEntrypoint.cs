@@ -1,5 +1,7 @@
 namespace Dallerex.CadRmsSync.Tool.ConfigurationClient
 {
+    using System.ServiceModel;
+
     using Dallerex.CadRmsSync.Service.Dto;
 
     /// <summary>
@@ -20,9 +22,9 @@ namespace Dallerex.CadRmsSync.Tool.ConfigurationClient
             {
                 if (proxy != null)
                 {
-                    // Close can throw if the channel has faulted; that exception would replace the
-                    // one from the call.
-                    proxy.Close();
+                    // A faulted channel is aborted, as Close would throw and replace the exception
+                    // from the call.
+                    if (proxy.State == CommunicationState.Faulted) proxy.Abort(); else proxy.Close();
                 }
             }
         }
@@ -39,7 +41,7 @@ namespace Dallerex.CadRmsSync.Tool.ConfigurationClient
             {
                 if (proxy != null)
                 {
-                    proxy.Close();
+                    if (proxy.State == CommunicationState.Faulted) proxy.Abort(); else proxy.Close();
                 }
             }
         }
@@ -56,7 +58,7 @@ namespace Dallerex.CadRmsSync.Tool.ConfigurationClient
             {
                 if (proxy != null)
                 {
-                    proxy.Close();
+                    if (proxy.State == CommunicationState.Faulted) proxy.Abort(); else proxy.Close();
                 }
             }
         }
@@ -74,7 +76,7 @@ namespace Dallerex.CadRmsSync.Tool.ConfigurationClient
             {
                 if (proxy != null)
                 {
-                    proxy.Close();
+                    if (proxy.State == CommunicationState.Faulted) proxy.Abort(); else proxy.Close();
                 }
             }
         }

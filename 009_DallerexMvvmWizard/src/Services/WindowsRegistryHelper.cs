@@ -23,11 +23,13 @@ namespace Dallerex.MvvmWizard.Services
 
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath);
-                if (key != null)
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath))
                 {
-                    // A missing value or one of another registry type yields defaultValue.
-                    paramValue = key.GetValue(paramName) as string ?? defaultValue;
+                    if (key != null)
+                    {
+                        // A missing value or one of another registry type yields defaultValue.
+                        paramValue = key.GetValue(paramName) as string ?? defaultValue;
+                    }
                 }
             }
             catch (Exception ex)
@@ -44,12 +46,14 @@ namespace Dallerex.MvvmWizard.Services
 
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath);
-                if (key != null)
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath))
                 {
-                    // Only DWORD values unbox to int; QWORD or string values fall back to
-                    // defaultValue.
-                    paramValue = key.GetValue(paramName) as int? ?? defaultValue;
+                    if (key != null)
+                    {
+                        // Only DWORD values unbox to int; QWORD or string values fall back to
+                        // defaultValue.
+                        paramValue = key.GetValue(paramName) as int? ?? defaultValue;
+                    }
                 }
             }
             catch (Exception ex)
@@ -88,13 +92,11 @@ namespace Dallerex.MvvmWizard.Services
             {
                 // Opened writable; the key is created if absent, and writing under
                 // HKEY_LOCAL_MACHINE usually needs administrator rights.
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath, true);
-                if (key == null)
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath, true)
+                                 ?? Registry.LocalMachine.CreateSubKey(KeyPath, RegistryKeyPermissionCheck.Default))
                 {
-                    key = Registry.LocalMachine.CreateSubKey(KeyPath, RegistryKeyPermissionCheck.Default);
+                    key?.SetValue(paramName, paramValue, RegistryValueKind.String);
                 }
-
-                key?.SetValue(paramName, paramValue, RegistryValueKind.String);
             }
             catch (Exception ex)
             {
@@ -106,13 +108,11 @@ namespace Dallerex.MvvmWizard.Services
         {
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath, true);
-                if (key == null)
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath, true)
+                                 ?? Registry.LocalMachine.CreateSubKey(KeyPath, RegistryKeyPermissionCheck.Default))
                 {
-                    key = Registry.LocalMachine.CreateSubKey(KeyPath, RegistryKeyPermissionCheck.Default);
+                    key?.SetValue(paramName, paramValue, RegistryValueKind.DWord);
                 }
-
-                key?.SetValue(paramName, paramValue, RegistryValueKind.DWord);
             }
             catch (Exception ex)
             {
@@ -124,14 +124,12 @@ namespace Dallerex.MvvmWizard.Services
         {
             try
             {
-                var key = Registry.LocalMachine.OpenSubKey(KeyPath, true);
-                if (key == null)
+                using (var key = Registry.LocalMachine.OpenSubKey(KeyPath, true)
+                                 ?? Registry.LocalMachine.CreateSubKey(KeyPath, RegistryKeyPermissionCheck.Default))
                 {
-                    key = Registry.LocalMachine.CreateSubKey(KeyPath, RegistryKeyPermissionCheck.Default);
+                    // Written as text such as "True" so that ReadBool can parse it back.
+                    key?.SetValue(paramName, paramValue.ToString(), RegistryValueKind.String);
                 }
-
-                // Written as text such as "True" so that ReadBool can parse it back.
-                key?.SetValue(paramName, paramValue.ToString(), RegistryValueKind.String);
             }
             catch (Exception ex)
             {

@@ -138,6 +138,10 @@ namespace Dallerex.SyncTools.InstallerUI.Models
             }
             else
             {
+                // The install ends as cancelled by the user (ERROR_INSTALL_USEREXIT as an HRESULT).
+                ResultCode = unchecked((int)0x80070642);
+                State = InstallState.Completed;
+
                 // Completed is raised on the UI dispatcher because its handlers change bound
                 // properties.
                 application.CurrentDispatcher.Invoke((Action) OnCompleted);

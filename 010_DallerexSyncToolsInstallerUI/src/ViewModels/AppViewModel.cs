@@ -189,13 +189,19 @@ namespace Dallerex.SyncTools.InstallerUI.ViewModels
 
         /// <summary>
         /// The window's close button: once the install is over or has failed it exits at once;
-        /// otherwise it asks for confirmation like Cancel.
+        /// while a cancel is asked or under way it does nothing; otherwise it asks for confirmation
+        /// like Cancel.
         /// </summary>
         private void ForceCancelInstallation()
         {
             if (model.State == InstallState.Completed || model.State == InstallState.Error)
             {
                 FinishInstallation();
+                return;
+            }
+
+            if (cancelState == CancelState.AlreadyCanceled)
+            {
                 return;
             }
 
