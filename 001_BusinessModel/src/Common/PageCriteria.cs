@@ -55,14 +55,14 @@ namespace BusinessModel.Common
 
             //first Item Collection
 
-            var num = (PageNumber - 1) * PageSize;
+            var startItem = (PageNumber - 1) * PageSize;
 
             if (firstItemCount > 0)
             {
-                if (num < firstItemCount)
+                if (startItem < firstItemCount)
                 {
-                    firstStartItem = num;
-                    firstPageSize = num + PageSize > firstItemCount ? firstItemCount - num : PageSize;
+                    firstStartItem = startItem;
+                    firstPageSize = startItem + PageSize > firstItemCount ? firstItemCount - startItem : PageSize;
                 }
             }
 
@@ -75,7 +75,7 @@ namespace BusinessModel.Common
                 // which is item 5 of the second list. A page past the end of both lists is empty.
                 if (firstPageSize == 0)
                 {
-                    secondStartItem = num - firstItemCount;
+                    secondStartItem = startItem - firstItemCount;
                     secondPageSize = secondStartItem + PageSize > secondItemCount
                         ? System.Math.Max(0, secondItemCount - secondStartItem)
                         : PageSize;
