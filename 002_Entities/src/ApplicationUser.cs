@@ -17,8 +17,7 @@ namespace Entities
 		/// </summary>
 		public async Task<ClaimsIdentity> GenerateUserIdentityAsync(UserManager<ApplicationUser> manager, string authenticationType)
 		{
-			var userIdentity = await manager.CreateIdentityAsync(this, authenticationType);
-			return userIdentity;
+			return await manager.CreateIdentityAsync(this, authenticationType);
 		}
 	}
 }
