@@ -26,7 +26,7 @@ namespace Dallerex.CadRmsSync.Service.Services
 
             // The state carries over between lines, which is how a quoted cell that is still open
             // continues onto the next line.
-            CsvState state = CsvState.StartNewNewLine;
+            CsvState state = CsvState.NewLineState;
             using (var reader = new StreamReader(fileName, Encoding))
             {
                 var lineCounter = 0;
@@ -80,7 +80,7 @@ namespace Dallerex.CadRmsSync.Service.Services
         /// </summary>
         private abstract class CsvState
         {
-            public static readonly NewLine StartNewNewLine = new NewLine();
+            public static readonly NewLine NewLineState = new NewLine();
             public static readonly Value Value = new Value();
             public static readonly ValueState ValueState = new ValueState();
             public static readonly QuotedValueState QuotedValueState = new QuotedValueState();
@@ -125,7 +125,7 @@ namespace Dallerex.CadRmsSync.Service.Services
                     engine.AddRow();
                 else
                     engine.BuildColumns();
-                return StartNewNewLine;
+                return NewLineState;
             }
         }
 
@@ -142,7 +142,7 @@ namespace Dallerex.CadRmsSync.Service.Services
                     engine.AddRow();
                 else
                     engine.BuildColumns();
-                return StartNewNewLine;
+                return NewLineState;
             }
         }
 
@@ -177,7 +177,7 @@ namespace Dallerex.CadRmsSync.Service.Services
                     engine.AddRow();
                 else
                     engine.BuildColumns();
-                return StartNewNewLine;
+                return NewLineState;
             }
         }
 
@@ -254,7 +254,7 @@ namespace Dallerex.CadRmsSync.Service.Services
                     engine.AddRow();
                 else
                     engine.BuildColumns();
-                return StartNewNewLine;
+                return NewLineState;
             }
         }
 
