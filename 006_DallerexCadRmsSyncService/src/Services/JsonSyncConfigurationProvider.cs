@@ -199,7 +199,7 @@ namespace Dallerex.CadRmsSync.Service.Services
                 {
                     // If decryption or anything below fails, the defaults are built again by
                     // recursion. This relies on the default DTO converting without error.
-                    var password = CryptographicHelper.DecryptString(AccessToken);
+                    var accessToken = CryptographicHelper.DecryptString(AccessToken);
 
                     // Rebuilds the normalized lookup, which JSON does not store. The null-valued
                     // strategies in a file throw in .Value and fall to the defaults.
@@ -207,7 +207,7 @@ namespace Dallerex.CadRmsSync.Service.Services
 
                     return new CadRmsSyncSettings()
                     {
-                        AccessToken = password,
+                        AccessToken = accessToken,
                         AccountName = AccountName,
                         TimeZoneId = TimeZoneId,
                         FileLocation = FileLocation,
