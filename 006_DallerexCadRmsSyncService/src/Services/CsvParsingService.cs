@@ -33,10 +33,9 @@ namespace Dallerex.CadRmsSync.Service.Services
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
-                    var aLine = line;
-                    for (var i = 0; i < aLine.Length; i++)
+                    for (var i = 0; i < line.Length; i++)
                     {
-                        var ch = aLine[i];
+                        var ch = line[i];
                        
                         if (ch == CommaDelimiter)
                         {
