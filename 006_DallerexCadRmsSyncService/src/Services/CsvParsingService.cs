@@ -193,7 +193,7 @@ namespace Dallerex.CadRmsSync.Service.Services
             /// </summary>
             public override CsvState ProcessCommaDelimiter(ParserEngine engine)
             {
-                engine.AppendChar(',');
+                engine.AppendChar(CommaDelimiter);
                 return QuotedValueState;
             }
 
