@@ -336,7 +336,7 @@ namespace Dallerex.CadRmsSync.Tool.ViewModel.Pages
                 // server's error text before the client is built.
                 if (VaultClient.CheckAPIAccess(
                     SyncSettingsHolder.Settings.AccountName,
-                    "@mds",
+                    CadRmsSyncSettings.Login,
                     SyncSettingsHolder.Settings.AccessToken,
                     out apiErrorText) == false)
                 {
@@ -352,7 +352,7 @@ namespace Dallerex.CadRmsSync.Tool.ViewModel.Pages
                 VaultClient client = new VaultClient();
                 client.Initialize(
                     SyncSettingsHolder.Settings.AccountName,
-                    "@mds",
+                    CadRmsSyncSettings.Login,
                     SyncSettingsHolder.Settings.AccessToken);
                 // The account can be valid while sync is off or cannot be read, so each case gets
                 // its own message.
