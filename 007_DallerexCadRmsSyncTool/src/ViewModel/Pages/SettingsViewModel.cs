@@ -208,11 +208,11 @@ namespace Dallerex.CadRmsSync.Tool.ViewModel.Pages
             {
                 // The saved id is matched without regard to case; an id not found on this machine
                 // falls back to the local time zone.
-                var user = this.TimeZones.FirstOrDefault(x => string.Equals(x.Item1, settings.TimeZoneId, StringComparison.InvariantCultureIgnoreCase));
+                var savedTimeZone = this.TimeZones.FirstOrDefault(x => string.Equals(x.Item1, settings.TimeZoneId, StringComparison.InvariantCultureIgnoreCase));
                 var defaultId = TimeZoneInfo.Local.Id;
-                if (user != null)
+                if (savedTimeZone != null)
                 {
-                    defaultId = user.Item1;
+                    defaultId = savedTimeZone.Item1;
                 }
 
                 this.SelectTimeZoneId(defaultId);
@@ -443,9 +443,9 @@ namespace Dallerex.CadRmsSync.Tool.ViewModel.Pages
         private void OnSelectFileLocation(object obj)
         {
             // The command parameter, if it is a string, sets the file name the dialog opens with.
-            var x = obj as string;
+            var fileName = obj as string;
             var openFileService = ObjectContainer.Resolve<IOpenFileService>();
-            if (openFileService.SelectFile(x))
+            if (openFileService.SelectFile(fileName))
             {
                 this.FileLocation = openFileService.FileName;
             }
