@@ -40,10 +40,10 @@ namespace Dallerex.MvvmWizard.Behaviors
         }
         private void OnPasting(object sender, DataObjectPastingEventArgs e)
         {
-            var dataObject = e.DataObject.GetData(typeof(string)) as string;
+            var pastedText = e.DataObject.GetData(typeof(string)) as string;
 
             // Paste is cancelled unless the clipboard holds string data made only of digits.
-            if (dataObject == null || NonDigitsRegex.IsMatch(dataObject))
+            if (pastedText == null || NonDigitsRegex.IsMatch(pastedText))
             {
                 e.CancelCommand();
             }

@@ -13,7 +13,7 @@ namespace Dallerex.MvvmWizard.View
     {
         /// <summary>
         /// Only set by the first constructor; the other constructors leave it null, so
-        /// CheckRegistryOption and a checked box would fail on those dialogs.
+        /// CheckStoredOption and a checked box would fail on those dialogs.
         /// </summary>
         private IConfigurationHelper configurationHelper;
 
@@ -119,7 +119,7 @@ namespace Dallerex.MvvmWizard.View
         /// <summary>
         /// Returns false when the key was never written, so the dialog is shown by default.
         /// </summary>
-        public bool CheckRegistryOption()
+        public bool CheckStoredOption()
         {
             return configurationHelper.ReadBool(CloseConfirmed, false);
         }

@@ -22,9 +22,9 @@ namespace Dallerex.MvvmWizard.ViewModel.Base
         public string FormName { get; }
     
 
-        protected BaseFormViewModel(string formName1)
+        protected BaseFormViewModel(string formName)
         {
-            FormName = formName1;
+            FormName = formName;
             // Runs the validity check once at construction so IsValid reflects the initial state
             // before any property changes.
             PropertyChangedCompleted(String.Empty);

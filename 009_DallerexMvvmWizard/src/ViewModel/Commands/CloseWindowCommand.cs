@@ -37,7 +37,7 @@ namespace Dallerex.MvvmWizard.ViewModel.Commands
                 var dialog = new ConfirmationDialog(configurationHelper, window);
                 // A stored true means "don't ask again", which counts as an already confirmed
                 // close.
-                result = dialog.CheckRegistryOption();      // sets the result to the user option: "CloseConfirmed" registry value     
+                result = dialog.CheckStoredOption();      // sets the result to the user option: "CloseConfirmed" setting     
                 if (result != true)                              // if value is true the if condition will not happen
                 {
                     result = dialog.ShowDialog();                // opens the confirmation dialog
