@@ -44,9 +44,9 @@ namespace Dallerex.MvvmWizard.Components
             // This value is half the smaller side, so it is used as a radius. For a 120 × 80
             // control it is 40, the dots are 40 / 3 ≈ 13.3 wide, and each dot is shifted up by
             // about 33.3.
-            var diameter = Math.Min(ActualHeight, ActualWidth)/2;
-            var indicatorD = diameter/3;
-            var translate = new TranslateTransform(0, -(diameter - indicatorD/2));
+            var radius = Math.Min(ActualHeight, ActualWidth)/2;
+            var indicatorD = radius/3;
+            var translate = new TranslateTransform(0, -(radius - indicatorD/2));
 
             // Starting at 1 gives nine dots with opacities from 0.1 to 0.9, so one slot of the ten
             // is left empty.
@@ -57,7 +57,7 @@ namespace Dallerex.MvvmWizard.Components
                     Children = new TransformCollection
                     {
                         translate,
-                        new RotateTransform(RotationAngle*i, indicatorD/2, diameter/2 - indicatorD)
+                        new RotateTransform(RotationAngle*i, indicatorD/2, radius/2 - indicatorD)
                     }
                 };
                 var bg = new Ellipse
