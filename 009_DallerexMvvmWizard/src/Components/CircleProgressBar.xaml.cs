@@ -65,7 +65,7 @@ namespace Dallerex.MvvmWizard.Components
                     Height = indicatorD,
                     Width = indicatorD,
                     Fill = Brushes.Gray,
-                    Opacity = i/10.0,
+                    Opacity = (double)i/CircleCount,
                     RenderTransform = transform
                 };
                 LayoutRoot.Children.Add(bg);
