@@ -126,9 +126,9 @@ namespace Dallerex.Logger.Helpers
                 *
                 * This way our StringBuilder object will accumulate all messages into it and then create resulting string once.
                 */
-                var outputProduce = new StringBuilder();
-                outputProducer(outputProduce);
-                loggingAction(outputProduce.ToString());
+                var output = new StringBuilder();
+                outputProducer(output);
+                loggingAction(output.ToString());
             }
         }
 
