@@ -40,7 +40,7 @@ namespace Dallerex.SyncTools.InstallerUI
 
             if (Command.Action == LaunchAction.Install)
             {
-                SignleInstanceInstall();
+                SingleInstanceInstall();
                 return;
             }
 
@@ -57,7 +57,7 @@ namespace Dallerex.SyncTools.InstallerUI
         /// Only the process that newly created the named mutex installs; a second launch shows an
         /// error and quits with -1.
         /// </summary>
-        private void SignleInstanceInstall()
+        private void SingleInstanceInstall()
         {
             var acquired = TryAcquireMutexInstance(out var mutex);
 

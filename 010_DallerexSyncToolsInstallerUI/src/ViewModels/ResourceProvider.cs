@@ -49,14 +49,14 @@ namespace Dallerex.SyncTools.InstallerUI.ViewModels
 
         public byte[] LoadEulaTextData()
         {
-            var obj = resourceManager.GetObject("EulaDocument");
+            var eulaDocument = resourceManager.GetObject("EulaDocument");
 
-            if (obj == null)
+            if (eulaDocument == null)
             {
                 throw new InvalidOperationException("EULA resource doesn't exist.");
             }
 
-            return (byte[])obj;
+            return (byte[])eulaDocument;
         }
     }
 }
