@@ -18,9 +18,9 @@ namespace Dallerex.SyncTools.InstallerUI.Models
 
         private IntPtr hwnd = IntPtr.Zero;
 
-        public InstallModel(Version adSyncVersion, SyncToolSetupApp application)
+        public InstallModel(Version syncToolVersion, SyncToolSetupApp application)
         {
-            SyncToolVersion = adSyncVersion;
+            SyncToolVersion = syncToolVersion;
             this.application = application;
 
             WireUpEventHandlers();
