@@ -76,8 +76,7 @@ namespace Dallerex.SyncTools.InstallerUI.Core
         {
             // Handle is zero until the window's source is created, so call this after the window
             // is shown or initialized.
-            var value = new WindowInteropHelper(window).Handle;
-            model.CaptureHandle(value);
+            model.CaptureHandle(new WindowInteropHelper(window).Handle);
         }
         
         public void StartQuietInstall()

@@ -215,9 +215,8 @@ namespace Dallerex.SyncTools.InstallerUI.Models
             // 200 MB, 200 * 1024 * 1024 bytes; the check is strictly greater than this.
             const long freeDiskSpaceNeeded = 209715200;
             var installDrive = new DriveInfo(GetInstallLocationDrive());
-            var isEnoughFreeSpace = installDrive.AvailableFreeSpace > freeDiskSpaceNeeded;
 
-            return isEnoughFreeSpace;
+            return installDrive.AvailableFreeSpace > freeDiskSpaceNeeded;
         }
 
         /// <summary>
@@ -226,8 +225,7 @@ namespace Dallerex.SyncTools.InstallerUI.Models
         /// </summary>
         public string GetInstallLocationDrive()
         {
-            var commonDirectory = Environment.SystemDirectory;
-            return Path.GetPathRoot(commonDirectory);
+            return Path.GetPathRoot(Environment.SystemDirectory);
         }
     }
 }
