@@ -17,11 +17,11 @@ namespace SyncToolsConfiguration.Helpers
         /// Returns defaultValue when the key is missing, unparsable or reading the configuration
         /// throws, so callers never see an exception.
         /// </summary>
-        private static double GetDouble(string sectionName, double defaultValue)
+        private static double GetDouble(string key, double defaultValue)
         {
             try
             {
-                if (!double.TryParse(ConfigurationManager.AppSettings[sectionName], out double timeout))
+                if (!double.TryParse(ConfigurationManager.AppSettings[key], out double timeout))
                 {
                     return defaultValue;
                 }
