@@ -76,10 +76,10 @@ namespace Dallerex.SyncTools.Helpers
 
         private static string LoadCompanyName(Assembly assembly)
         {
-            var name = (AssemblyCompanyAttribute)
+            var companyAttribute = (AssemblyCompanyAttribute)
                        Attribute.GetCustomAttribute(assembly, typeof(AssemblyCompanyAttribute), false);
 
-            return name?.Company;
+            return companyAttribute?.Company;
         }
     }
 }

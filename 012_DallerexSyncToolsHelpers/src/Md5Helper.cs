@@ -8,10 +8,10 @@ namespace Dallerex.SyncTools.Helpers
     {
         public static String CalcMD5(byte[] buf)
         {
-            MD5CryptoServiceProvider md5Obj = new MD5CryptoServiceProvider();
+            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             // Compute the hash of the buffer.
-            byte[] hash = md5Obj.ComputeHash(buf);
-            md5Obj.Dispose();
+            byte[] hash = md5.ComputeHash(buf);
+            md5.Dispose();
 
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < hash.Length; i++)
