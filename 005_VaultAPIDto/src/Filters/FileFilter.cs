@@ -270,8 +270,8 @@ namespace VaultAPI.Dto.Filters
         {
             if (PageNumber > 0 && PageSize > 0) return;
 
-            PageSize = 10;
-            PageNumber = 1;
+            PageSize = DefaultPageSize;
+            PageNumber = DefaultPageNumber;
         }
     }
 }
