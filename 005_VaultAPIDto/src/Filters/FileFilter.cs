@@ -255,11 +255,10 @@ namespace VaultAPI.Dto.Filters
                 });
             }
 
-            var criteria = new FilterCriteria
+            return new FilterCriteria
             {
                 Filters = filters
             };
-            return criteria;
         }
 
         /// <summary>

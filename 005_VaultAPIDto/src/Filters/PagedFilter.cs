@@ -50,13 +50,11 @@ namespace VaultAPI.Dto.Filters
             AddDefaultPaging();
             ValidatePaging();
 
-            var criteria = new PageCriteria
+            return new PageCriteria
             {
                 PageNumber = PageNumber,
                 PageSize = PageSize
             };
-
-            return criteria;
         }
 
         /// <summary>
