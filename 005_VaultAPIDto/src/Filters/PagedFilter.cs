@@ -81,13 +81,13 @@ namespace VaultAPI.Dto.Filters
         /// </summary>
         protected List<string> QueryParametersToDateTimeRange(string dateFrom, string dateTo)
         {
-            DateTime parsedTo;
-            if (!string.IsNullOrEmpty(dateFrom) && !DateTime.TryParse(dateFrom, out parsedTo))
+            DateTime parsedDate;
+            if (!string.IsNullOrEmpty(dateFrom) && !DateTime.TryParse(dateFrom, out parsedDate))
             {
                 throw new ArgumentException(string.Format(DateTimeException, "DateFrom"), "dateFrom");
             }
 
-            if (!string.IsNullOrEmpty(dateTo) && !DateTime.TryParse(dateTo, out parsedTo))
+            if (!string.IsNullOrEmpty(dateTo) && !DateTime.TryParse(dateTo, out parsedDate))
             {
                 throw new ArgumentException(string.Format(DateTimeException, "DateTo"), "dateTo");
             }
