@@ -21,8 +21,7 @@ namespace VaultAPI.Dto.Filters
         public string IncidentDateFrom { get; set; }
         public string IncidentDateTo { get; set; }
         /// <summary>
-        /// Comma or similar separated list, split by QueryParameterToArray rather than passed as
-        /// one value.
+        /// Comma-separated list, split by QueryParameterToArray rather than passed as one value.
         /// </summary>
         public string StatusIds { get; set; }
         public string CaseIds { get; set; }

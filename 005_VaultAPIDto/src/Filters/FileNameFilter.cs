@@ -24,8 +24,6 @@ namespace VaultAPI.Dto.Filters
                 {
                     new Filter
                     {
-                        // The name is matched against the SearchName column, not a column named
-                        // FileName.
                         Metadata = new FilterMetadata
                         {
                             ColumnName = FileFilterField.FileName.ToString()
