@@ -7,7 +7,7 @@ namespace VaultAPI.Client
     /// </summary>
     public interface IApiClient
     {
-        void Initialize(string serverPath, string login1, string password1);
+        void Initialize(string serverPath, string login, string password);
 
         SyncResult CheckForActive();
 

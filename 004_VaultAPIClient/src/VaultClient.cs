@@ -154,16 +154,16 @@ namespace VaultAPI.Client
         /// Initialization of request client
         /// </summary>
         /// <param name="serverPath">Server URL</param>
-        /// <param name="login1">User login</param>
-        /// <param name="password1">User password (or access token given that credentials are not supplied)</param>
+        /// <param name="login">User login</param>
+        /// <param name="password">User password (or access token given that credentials are not supplied)</param>
         /// <exception cref="IPRestrictedException"></exception>
-        public void Initialize(string serverPath, string login1, string password1)
+        public void Initialize(string serverPath, string login, string password)
         {
             try
             {
                 requestSender = new ApiRequestSender(serverPath);
-                login = login1;
-                password = password1;
+                this.login = login;
+                this.password = password;
 
                 // IP check comes before login, so a blocked address shows as IPRestrictedException
                 // rather than a credential error.
