@@ -25,22 +25,22 @@ namespace VaultAPI.Client
         public TimeSpan GetNextWaitTime()
         {
             // Base doubles per call: 2, 4, 8, 16, 32, 64, 128 (capped to 120).
-            double random2X = Math.Pow(2, attempt);
-            if (random2X > MaxWaitSeconds)
+            double baseSeconds = Math.Pow(2, attempt);
+            if (baseSeconds > MaxWaitSeconds)
             {
-                random2X = MaxWaitSeconds;
+                baseSeconds = MaxWaitSeconds;
             }
             else
             {
                 attempt++;
             }
 
-            // Jitter is ±25% of the base: random2X/2 times a value in [-0.5, 0.5). Example: base 8
+            // Jitter is ±25% of the base: baseSeconds/2 times a value in [-0.5, 0.5). Example: base 8
             // gives 6–10 s.
-            double fromD = random2X / 2.0;
+            double jitterRange = baseSeconds / 2.0;
             double jitterValue = random.NextDouble() - 0.5;
 
-            return TimeSpan.FromSeconds(random2X + (jitterValue * fromD));
+            return TimeSpan.FromSeconds(baseSeconds + (jitterValue * jitterRange));
         }
     }
 }
