@@ -48,9 +48,9 @@ namespace VaultAPI.Client
         {
             using (HttpClient newClient = CreateUnauthorizedClient())
             {
-                AuthorizationResponseModel authorizationRequest = requestSender.SendTokenRequest(login, password, newClient);
-                accessToken = authorizationRequest.AccessToken;
-                tokenExpireTime = authorizationRequest.TokenExpireTime;
+                AuthorizationResponseModel authorizationResponse = requestSender.SendTokenRequest(login, password, newClient);
+                accessToken = authorizationResponse.AccessToken;
+                tokenExpireTime = authorizationResponse.TokenExpireTime;
             }
         }
 
@@ -130,11 +130,11 @@ namespace VaultAPI.Client
             {
                 try
                 {
-                    int factor;
+                    int count;
                     // A missing or non-numeric setting falls back to 5. A value of 0 gives one
                     // attempt; a negative value gives none.
-                    if (Int32.TryParse(ConfigurationManager.AppSettings["FailedAttemptsCount"], out factor))
-                        return factor;
+                    if (Int32.TryParse(ConfigurationManager.AppSettings["FailedAttemptsCount"], out count))
+                        return count;
                 }
                 catch
                 {
