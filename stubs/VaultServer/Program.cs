@@ -1,4 +1,4 @@
-// Stand-in for the cloud evidence service's HTTPS API, the server that 004_VaultAPIClient talks to.
+// Stand-in for the cloud evidence service's HTTPS API, the server that VaultAPI.Client talks to.
 // Written from the client's calls: sign-in with the account's access token, IP validation, bearer
 // checks, the CAD-RMS calls (records received are kept and printed to stdout), uploads to the links
 // it hands out, background sync tasks, and a plain in-memory store for every other call.
